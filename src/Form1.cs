@@ -234,7 +234,7 @@ namespace CsvCleanAndFix
             var headers = new List<string>();
             foreach (DataGridViewColumn col in grid.Columns)
                 headers.Add(col.HeaderText);
-            lines.Add(string.Join(delimiter, headers));
+            lines.Add(string.Join(delimiter.ToString(), headers));
 
             // Rows
             foreach (DataGridViewRow dgvRow in grid.Rows)
@@ -246,7 +246,7 @@ namespace CsvCleanAndFix
                     var val = cell.Value?.ToString() ?? "";
                     fields.Add(val);
                 }
-                lines.Add(string.Join(delimiter, fields));
+                lines.Add(string.Join(delimiter.ToString(), fields));
             }
 
             File.WriteAllLines(filePath, lines, encoding);
