@@ -48,7 +48,7 @@ namespace CsvCleanAndFix
                 return new DataTable();
             }
 
-            var headers = headerLine.Split(delimiter);
+            var headers = SplitCsvLine(headerLine, delimiter);
             foreach (var h in headers)
                 dt.Columns.Add(h);
 
@@ -56,7 +56,7 @@ namespace CsvCleanAndFix
 
             for (int i = 1; i < lines.Length; i++)
             {
-                var fields = lines[i].Split(delimiter);
+                var fields = SplitCsvLine(lines[i], delimiter);
                 if (fields.Length != expectedColumns)
                 {
                     MessageBox.Show(
@@ -70,6 +70,32 @@ namespace CsvCleanAndFix
             }
 
             return dt;
+        }
+
+        /// <summary>
+        /// Teilt eine CSV-Zeile am Trennzeichen; Felder in Anführungszeichen dürfen das Trennzeichen
+        /// und verdoppelte Anführungszeichen ("") enthalten.
+        /// </summary>
+        private static string[] SplitCsvLine(string line, char delimiter)
+        {
+            var fields = new List<string>();
+            var field = new StringBuilder();
+            bool inQuotes = false;
+            for (int i = 0; i < line.Length; i++)
+            {
+                char c = line[i];
+                if (inQuotes)
+                {
+                    if (c != '"') field.Append(c);
+                    else if (i + 1 < line.Length && line[i + 1] == '"') field.Append(line[++i]);
+                    else inQuotes = false;
+                }
+                else if (c == delimiter) { fields.Add(field.ToString()); field.Clear(); }
+                else if (c == '"' && field.Length == 0) inQuotes = true;
+                else field.Append(c);
+            }
+            fields.Add(field.ToString());
+            return fields.ToArray();
         }
 
 
@@ -233,7 +259,7 @@ namespace CsvCleanAndFix
             // Headers
             var headers = new List<string>();
             foreach (DataGridViewColumn col in grid.Columns)
-                headers.Add(col.HeaderText);
+                headers.Add(QuoteCsvField(col.HeaderText, delimiter));
             lines.Add(string.Join(delimiter.ToString(), headers));
 
             // Rows
@@ -244,13 +270,23 @@ namespace CsvCleanAndFix
                 foreach (DataGridViewCell cell in dgvRow.Cells)
                 {
                     var val = cell.Value?.ToString() ?? "";
-                    fields.Add(val);
+                    fields.Add(QuoteCsvField(val, delimiter));
                 }
                 lines.Add(string.Join(delimiter.ToString(), fields));
             }
 
             File.WriteAllLines(filePath, lines, encoding);
 
+        }
+
+        /// <summary>
+        /// Setzt ein Feld in Anführungszeichen, wenn es das Trennzeichen, ein Anführungszeichen oder
+        /// einen Zeilenumbruch enthält; Anführungszeichen darin werden verdoppelt.
+        /// </summary>
+        private static string QuoteCsvField(string value, char delimiter)
+        {
+            if (value.IndexOfAny(new[] { delimiter, '"', '\r', '\n' }) < 0) return value;
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
         private void Form1_Load(object sender, EventArgs e)
         {

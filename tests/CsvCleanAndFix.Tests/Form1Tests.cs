@@ -104,13 +104,14 @@ namespace CsvCleanAndFix.Tests
         }
 
         [Fact]
-        public void Open_SkipsLineWithWrongFieldCount()
+        public void Open_SkipsLineWithWrongFieldCountButNotQuotedDelimiters()
         {
             DataTable? table = null;
-            var messages = CloseMessageBoxes(() => table = Open("a,b\n1,2\n3\n4,5\n"));
+            var messages = CloseMessageBoxes(() => table = Open("a,\"b,c\"\n1,2\n3\n\"4,5\",\"6 \"\"x\"\"\"\n"));
 
             Assert.Equal(new[] { "Zeile 3 hat 1 Spalten, erwartet werden 2. Die Zeile wird übersprungen." }, messages);
-            Assert.Equal(new[] { "1,2", "4,5" }, Rows(table!));
+            Assert.Equal(new[] { "a", "b,c" }, table!.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new[] { "1|2", "4,5|6 \"x\"" }, table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
         }
 
         [Fact]
@@ -187,14 +188,15 @@ namespace CsvCleanAndFix.Tests
         [Fact]
         public void SaveAs_WritesGridWithLoadedDelimiterAndEncoding()
         {
-            Open("Straße;Größe €\n Müller ;12\n", ';', "Windows-1252", 1252);
+            Open("Straße;Größe €\n Müller ;12\nx;y\n", ';', "Windows-1252", 1252);
             Get<Button>(_form, "btnCleanHeaders").PerformClick();
+            Table.Rows[1][0] = "Bau; \"Nord\""; // wie eine Eingabe im Grid
             var path = Path.Combine(_dir, "out.csv");
 
             // wie btnSave_Click, sobald sein Dateidialog einen Namen liefert
             Call(_form, "SaveGridToCsv", path, Get<string>(_form, "_currentDelimiter")[0], Get<Encoding>(_form, "_currentEncoding"));
 
-            Assert.Equal(new[] { "straße;größe_€", " Müller ;12" }, File.ReadAllLines(path, Encoding.GetEncoding(1252)));
+            Assert.Equal(new[] { "straße;größe_€", " Müller ;12", "\"Bau; \"\"Nord\"\"\";y" }, File.ReadAllLines(path, Encoding.GetEncoding(1252)));
         }
     }
 }
