@@ -42,8 +42,8 @@ namespace CsvCleanAndFix.Tests
 
         private DataTable Table => Get<DataTable>(_form, "_table");
 
-        private static string[] Rows(DataTable table) =>
-            table.Rows.Cast<DataRow>().Select(r => string.Join(",", r.ItemArray)).ToArray();
+        private static string[] Rows(DataTable table, string separator = ",") =>
+            table.Rows.Cast<DataRow>().Select(r => string.Join(separator, r.ItemArray)).ToArray();
 
         /// <summary>Was btnOpen_Click tut, sobald sein Dateidialog eine Datei liefert.</summary>
         private DataTable Open(string content, char delimiter = ',', string encodingName = "UTF-8", int codePage = 65001)
@@ -111,7 +111,7 @@ namespace CsvCleanAndFix.Tests
 
             Assert.Equal(new[] { "Zeile 3 hat 1 Spalten, erwartet werden 2. Die Zeile wird übersprungen." }, messages);
             Assert.Equal(new[] { "a", "b,c" }, table!.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-            Assert.Equal(new[] { "1|2", "4,5|6 \"x\"" }, table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.Equal(new[] { "1|2", "4,5|6 \"x\"" }, Rows(table, "|"));
         }
 
         [Fact]
