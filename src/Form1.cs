@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.Design.Serialization;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime;
 using System.Text;
 using System.Windows.Forms;
-using static System.Net.Mime.MediaTypeNames;
 
 
 namespace CsvCleanAndFix
@@ -26,13 +23,13 @@ namespace CsvCleanAndFix
         }
         private DataTable _table = new DataTable();
         private string _currentDelimiter = ",";
-        private System.Text.Encoding _currentEncoding = System.Text.Encoding.UTF8;
+        private Encoding _currentEncoding = Encoding.UTF8;
 
 
         private DataTable LoadCsvToDataTable(string filePath, char delimiter)
         {
             var dt = new DataTable();
-            System.Text.Encoding encoding = _currentEncoding ?? System.Text.Encoding.UTF8;
+            Encoding encoding = _currentEncoding ?? Encoding.UTF8;
             var lines = File.ReadAllLines(filePath, encoding);
 
             if (lines.Length == 0)
@@ -237,7 +234,7 @@ namespace CsvCleanAndFix
                     emptyRows++;
             }
 
-            var sb = new System.Text.StringBuilder();
+            var sb = new StringBuilder();
             sb.AppendLine($"Gesamtzeilen: {totalRows}");
             sb.AppendLine($"Leere Zeilen: {emptyRows}");
             sb.AppendLine($"Potentielle Duplikat-Zeilen: {duplicateRows}");
@@ -326,14 +323,14 @@ namespace CsvCleanAndFix
             }
         }
 
-        private System.Text.Encoding EncodingFromCombo(string name)
+        private Encoding EncodingFromCombo(string name)
         {
             switch (name)
             {
-                case "UTF-8": return System.Text.Encoding.UTF8;
+                case "UTF-8": return Encoding.UTF8;
                 case "Windows-1252": return Encoding.GetEncoding(1252);
                 case "ISO-8859-1": return Encoding.GetEncoding("iso-8859-1");
-                default: return System.Text.Encoding.UTF8;
+                default: return Encoding.UTF8;
             }
         }
 
