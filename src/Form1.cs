@@ -188,7 +188,7 @@ namespace CsvCleanAndFix
             grid.DataSource = null;
             grid.DataSource = _table;
 
-            SetStatus("Header bereinigt."); ;
+            SetStatus("Header bereinigt.");
 
         }
 
