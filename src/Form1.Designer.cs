@@ -16,7 +16,7 @@ namespace CsvCleanAndFix
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Button btnOpen;
         private System.Windows.Forms.Button btnClean;
-        private System.Windows.Forms.StatusStrip lblStatus2;
+        private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel lblStatus;
         private System.Windows.Forms.CheckBox chkRemoveDuplicates;
         private System.Windows.Forms.Button btnAnalyze;
@@ -45,14 +45,14 @@ namespace CsvCleanAndFix
             label1 = new Label();
             btnOpen = new Button();
             btnClean = new Button();
-            lblStatus2 = new StatusStrip();
+            statusStrip = new StatusStrip();
             lblStatus = new ToolStripStatusLabel();
             chkRemoveDuplicates = new CheckBox();
             btnAnalyze = new Button();
             btnDiff = new Button();
             btnCleanHeaders = new Button();
             ((System.ComponentModel.ISupportInitialize)grid).BeginInit();
-            lblStatus2.SuspendLayout();
+            statusStrip.SuspendLayout();
             SuspendLayout();
             // 
             // cmbEncoding
@@ -156,14 +156,14 @@ namespace CsvCleanAndFix
             btnClean.UseVisualStyleBackColor = true;
             btnClean.Click += btnClean_Click;
             // 
-            // lblStatus2
+            // statusStrip
             // 
-            lblStatus2.ImageScalingSize = new Size(24, 24);
-            lblStatus2.Items.AddRange(new ToolStripItem[] { lblStatus });
-            lblStatus2.Location = new Point(0, 1082);
-            lblStatus2.Name = "lblStatus2";
-            lblStatus2.Size = new Size(1313, 22);
-            lblStatus2.TabIndex = 10;
+            statusStrip.ImageScalingSize = new Size(24, 24);
+            statusStrip.Items.AddRange(new ToolStripItem[] { lblStatus });
+            statusStrip.Location = new Point(0, 1082);
+            statusStrip.Name = "statusStrip";
+            statusStrip.Size = new Size(1313, 22);
+            statusStrip.TabIndex = 10;
             // 
             // lblStatus
             // 
@@ -219,7 +219,7 @@ namespace CsvCleanAndFix
             Controls.Add(btnDiff);
             Controls.Add(btnAnalyze);
             Controls.Add(chkRemoveDuplicates);
-            Controls.Add(lblStatus2);
+            Controls.Add(statusStrip);
             Controls.Add(btnClean);
             Controls.Add(btnOpen);
             Controls.Add(label1);
@@ -233,8 +233,8 @@ namespace CsvCleanAndFix
             Text = "CSV";
             Load += Form1_Load;
             ((System.ComponentModel.ISupportInitialize)grid).EndInit();
-            lblStatus2.ResumeLayout(false);
-            lblStatus2.PerformLayout();
+            statusStrip.ResumeLayout(false);
+            statusStrip.PerformLayout();
             ResumeLayout(false);
             PerformLayout();
         }
