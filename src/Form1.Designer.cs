@@ -13,7 +13,7 @@ namespace CsvCleanAndFix
         private System.Windows.Forms.CheckBox chkTrimSpaces;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.DataGridView grid;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblDelimiter;
         private System.Windows.Forms.Button btnOpen;
         private System.Windows.Forms.Button btnClean;
         private System.Windows.Forms.StatusStrip statusStrip;
@@ -42,7 +42,7 @@ namespace CsvCleanAndFix
             chkTrimSpaces = new CheckBox();
             btnSave = new Button();
             grid = new DataGridView();
-            label1 = new Label();
+            lblDelimiter = new Label();
             btnOpen = new Button();
             btnClean = new Button();
             statusStrip = new StatusStrip();
@@ -127,14 +127,14 @@ namespace CsvCleanAndFix
             grid.Size = new Size(1313, 888);
             grid.TabIndex = 6;
             // 
-            // label1
+            // lblDelimiter
             // 
-            label1.AutoSize = true;
-            label1.Location = new Point(528, 27);
-            label1.Name = "label1";
-            label1.Size = new Size(83, 25);
-            label1.TabIndex = 7;
-            label1.Text = "Delimiter";
+            lblDelimiter.AutoSize = true;
+            lblDelimiter.Location = new Point(528, 27);
+            lblDelimiter.Name = "lblDelimiter";
+            lblDelimiter.Size = new Size(83, 25);
+            lblDelimiter.TabIndex = 7;
+            lblDelimiter.Text = "Delimiter";
             // 
             // btnOpen
             // 
@@ -222,7 +222,7 @@ namespace CsvCleanAndFix
             Controls.Add(statusStrip);
             Controls.Add(btnClean);
             Controls.Add(btnOpen);
-            Controls.Add(label1);
+            Controls.Add(lblDelimiter);
             Controls.Add(grid);
             Controls.Add(btnSave);
             Controls.Add(chkTrimSpaces);
